@@ -264,6 +264,7 @@ namespace MiviRex
             this.MaximizeBox = false;
             this.Name = "Main";
             this.Text = "DalreMex Sitemapper";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.MainGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picExport)).EndInit();

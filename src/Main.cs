@@ -167,22 +167,22 @@ namespace MiviRex
 						}
 						else
 						{
-							U = new Uri(BaseURI.AbsoluteUri.Remove(BaseURI.AbsoluteUri.LastIndexOf(BaseURI.AbsolutePath)).TrimEnd('/') +"/" + hrefValue.TrimStart('/'));
+							U = new Uri(BaseURI, hrefValue);
 						}
 					}
 					catch
 					{
-						return;
+						continue;
 					}
 
-					// The same-site test compares host and port, ignoring case, by prefix.
-					if (U.Authority.ToUpper().StartsWith(BaseURI.Authority.ToUpper()))
+					// The same-site test compares host and port, ignoring case.
+					if (U.Host.Equals(BaseURI.Host, StringComparison.OrdinalIgnoreCase) && U.Port == BaseURI.Port)
 					{
-						// Duplicates are found by exact string match on AbsoluteUri, so a URL with
-						// a different fragment or query counts as a new entry.
-						if(Links.Where(x => x.Url == U.AbsoluteUri).Count() == 0)
+						// Duplicates are found by exact string match without the fragment, so a URL
+						// with a different query counts as a new entry.
+						if(Links.Where(x => x.Url == U.GetLeftPart(UriPartial.Query)).Count() == 0)
 						{
-							Links.Add(new Link(U.AbsoluteUri));
+							Links.Add(new Link(U.GetLeftPart(UriPartial.Query)));
 							bs.ResetBindings(true);
 						}
 					}
@@ -203,8 +203,8 @@ namespace MiviRex
 			progressBar.Maximum = SM.Urls.Count;
 			progressBar.Step = 1;
 
-			// Requests go in groups of 10. The bar steps when a request starts, so it is full once
-			// the last one is queued.
+			// Requests go in groups of 10. The bar steps when a request ends, so it is full once
+			// the last one has finished.
 			for (int i = 0; i < SM.Urls.Count; i += 10)
 			{
 
@@ -217,22 +217,32 @@ namespace MiviRex
 
 
 					Tasks.Add(CheckLink(SM.Urls[j].Url));
-					progressBar.PerformStep();
 				}
 
-				bs.ResetBindings(true);
-				bs.DataSource = Links;
-
 				await Task.WhenAll(Tasks.ToArray());
+
+				MainGV.DataSource = Links.ToList();
 			}
 		}
 
 		private async Task CheckLink(string Url)
 		{
-			var Response = await Client.GetAsync(Url);
+			try
+			{
+				var Response = await Client.GetAsync(Url);
 
-			// The URL is listed only if GetAsync does not throw.
-			Links.Add(new Link(Url));
+				// The URL is listed only if it answers with a success status.
+				if (Response.IsSuccessStatusCode)
+				{
+					Links.Add(new Link(Url));
+				}
+			}
+			catch
+			{
+				// An address that cannot be reached is left out.
+			}
+
+			progressBar.PerformStep();
 		}
 
 
@@ -262,10 +272,10 @@ namespace MiviRex
 					}
 
 					XmlSerializer serializer = new XmlSerializer(typeof(Sitemap));
-					var sw = new StringWriter();
-					serializer.Serialize(sw, SM);
-					var xml = sw.ToString();
-					System.IO.File.WriteAllText(saveFileDialog1.FileName, xml);
+					using (var sw = new StreamWriter(saveFileDialog1.FileName))
+					{
+						serializer.Serialize(sw, SM);
+					}
 					MessageBox.Show("Saved to "+ saveFileDialog1.FileName);
 				}
 			}
@@ -365,9 +375,9 @@ namespace MiviRex
 		{
 			var Response = MessageBox.Show("Do you really want to exit?", "Exit DalreMex Sitemapper", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-			if (Response == DialogResult.Yes)
+			if (Response == DialogResult.No)
 			{
-				Application.Exit();
+				e.Cancel = true;
 			}
 		}
 
