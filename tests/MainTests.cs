@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -274,7 +273,7 @@ namespace MiviRex.Tests
 		// answers 404 to any other path. With no pages given, each page /pN links to /pN+1.
 		sealed class Site : IDisposable
 		{
-			readonly HttpListener listener = new HttpListener();
+			HttpListener listener;
 			public readonly string Root;
 
 			public Site(Func<int, Dictionary<string, string>> pages)
@@ -284,13 +283,13 @@ namespace MiviRex.Tests
 					try
 					{
 						Root = "http://127.0.0.1:" + port + "/";
-						listener.Prefixes.Clear();
+						listener = new HttpListener();
 						listener.Prefixes.Add(Root);
 						listener.Start();
 						Serve(pages(port));
 						return;
 					}
-					catch (HttpListenerException) when (port < 6553)
+					catch (Exception) when (port < 6553)
 					{
 					}
 				}
