@@ -180,9 +180,10 @@ namespace MiviRex
 					{
 						// Duplicates are found by exact string match without the fragment, so a URL
 						// with a different query counts as a new entry.
-						if(Links.Where(x => x.Url == U.GetLeftPart(UriPartial.Query)).Count() == 0)
+						var url = U.GetLeftPart(UriPartial.Query);
+						if(Links.Where(x => x.Url == url).Count() == 0)
 						{
-							Links.Add(new Link(U.GetLeftPart(UriPartial.Query)));
+							Links.Add(new Link(url));
 							bs.ResetBindings(true);
 						}
 					}
