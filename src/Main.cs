@@ -237,6 +237,7 @@ namespace MiviRex
 				{
 					Links.Add(new Link(Url));
 				}
+				Response.Dispose();
 			}
 			catch
 			{
@@ -353,13 +354,15 @@ namespace MiviRex
 
 		private async void PicOpenSitemap_Click(object sender, EventArgs e)
 		{
-			Links = new List<Link>();
 			openFileDialog.Filter = "xml files (*.xml)|*.xml";
 
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				if (openFileDialog.OpenFile() != null)
+				Links = new List<Link>();
+				var stream = openFileDialog.OpenFile();
+				if (stream != null)
 				{
+					stream.Dispose();
 					var text = System.IO.File.ReadAllText(openFileDialog.FileName);
 
 					XmlSerializer serializer = new XmlSerializer(typeof(Sitemap));

@@ -99,6 +99,9 @@ namespace MiviRex.Tests
 					Find<TextBox>(form, "txtUrl").Text = site.Root;
 					Click(form, "picGenerate");
 					await Until(() => !Find<PictureBox>(form, "btnStop").Visible);
+					// A cancelled Open keeps the crawled list.
+					Answer(form, null, "Cancel");
+					Click(form, "picOpenSitemap");
 
 					var messages = Answer(form, path, "Save", "OK");
 					Click(form, "picExport");
