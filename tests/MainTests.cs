@@ -81,8 +81,13 @@ namespace MiviRex.Tests
 					Click(form, "btnStop");
 					await Until(() => !Find<PictureBox>(form, "btnStop").Visible);
 
-					Assert.Equal(new[] { site.Root, site.Root + "p1" }, form.Links.Select(l => l.Url));
-					Assert.Equal("2", Find<Label>(form, "txtUrlsFoundCount").Text);
+					// Under Mono the first batch may end before Stop's click, so the crawl stops after one
+					// batch or two, with the last page found left unread.
+					var urls = form.Links.Select(l => l.Url).ToList();
+					Assert.InRange(urls.Count, 2, 3);
+					Assert.Equal(new[] { site.Root, site.Root + "p1", site.Root + "p2" }.Take(urls.Count), urls);
+					Assert.False(form.Links.Last().IsChecked);
+					Assert.Equal(urls.Count.ToString(), Find<Label>(form, "txtUrlsFoundCount").Text);
 					Assert.True(Find<PictureBox>(form, "picExport").Visible);
 				});
 			}
