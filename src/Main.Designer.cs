@@ -11,20 +11,20 @@ namespace MiviRex
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.TextBox txtUrl;
-        private System.Windows.Forms.Label txtUrlsFoundCount;
+        private System.Windows.Forms.Label lblUrlsFoundCount;
         private System.Windows.Forms.PictureBox imgSide;
         private System.Windows.Forms.PictureBox picAppLogo;
         
         private System.Windows.Forms.Label lblSideBar;
         private System.Windows.Forms.Label lblSiteActDesc;
         private System.Windows.Forms.Label lblSelSiteAction;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblSiteUrl;
         private System.Windows.Forms.Label lblTopDescription;
         private System.Windows.Forms.PictureBox btnStop;
         private System.Windows.Forms.PictureBox picGenerate;
         private System.Windows.Forms.PictureBox picOpenSitemap;
         private System.Windows.Forms.PictureBox picExport;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picVendorLogo;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -52,13 +52,13 @@ namespace MiviRex
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.txtUrl = new System.Windows.Forms.TextBox();
-            this.txtUrlsFoundCount = new System.Windows.Forms.Label();
+            this.lblUrlsFoundCount = new System.Windows.Forms.Label();
             this.lblSideBar = new System.Windows.Forms.Label();
             this.lblSiteActDesc = new System.Windows.Forms.Label();
             this.lblSelSiteAction = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();            
+            this.lblSiteUrl = new System.Windows.Forms.Label();            
             this.lblTopDescription = new System.Windows.Forms.Label();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picVendorLogo = new System.Windows.Forms.PictureBox();
             this.picExport = new System.Windows.Forms.PictureBox();
             this.picOpenSitemap = new System.Windows.Forms.PictureBox();
             this.picGenerate = new System.Windows.Forms.PictureBox();
@@ -66,7 +66,7 @@ namespace MiviRex
             this.picAppLogo = new System.Windows.Forms.PictureBox();
             this.imgSide = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.MainGV)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picVendorLogo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picExport)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picOpenSitemap)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picGenerate)).BeginInit();
@@ -105,13 +105,13 @@ namespace MiviRex
             this.txtUrl.TabIndex = 4;
             this.txtUrl.Text = "http://www.yoursite.com";
             // 
-            // txtUrlsFoundCount
+            // lblUrlsFoundCount
             // 
-            this.txtUrlsFoundCount.AutoSize = true;
-            this.txtUrlsFoundCount.Location = new System.Drawing.Point(293, 223);
-            this.txtUrlsFoundCount.Name = "txtUrlsFoundCount";
-            this.txtUrlsFoundCount.Size = new System.Drawing.Size(0, 13);
-            this.txtUrlsFoundCount.TabIndex = 9;
+            this.lblUrlsFoundCount.AutoSize = true;
+            this.lblUrlsFoundCount.Location = new System.Drawing.Point(293, 223);
+            this.lblUrlsFoundCount.Name = "lblUrlsFoundCount";
+            this.lblUrlsFoundCount.Size = new System.Drawing.Size(0, 13);
+            this.lblUrlsFoundCount.TabIndex = 9;
             // 
             // lblSideBar
             // 
@@ -145,15 +145,15 @@ namespace MiviRex
             this.lblSelSiteAction.TabIndex = 31;
             this.lblSelSiteAction.Text = "Make Google Compatible Sitemap";
             // 
-            // label2
+            // lblSiteUrl
             // 
-            this.label2.AutoSize = true;
-            this.label2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label2.Location = new System.Drawing.Point(213, 159);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(71, 18);
-            this.label2.TabIndex = 33;
-            this.label2.Text = "Site URL";
+            this.lblSiteUrl.AutoSize = true;
+            this.lblSiteUrl.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSiteUrl.Location = new System.Drawing.Point(213, 159);
+            this.lblSiteUrl.Name = "lblSiteUrl";
+            this.lblSiteUrl.Size = new System.Drawing.Size(71, 18);
+            this.lblSiteUrl.TabIndex = 33;
+            this.lblSiteUrl.Text = "Site URL";
             // 
             // lblTopDescription
             // 
@@ -169,16 +169,16 @@ namespace MiviRex
             this.lblTopDescription.Text = "Sitemapper";
             this.lblTopDescription.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
-            this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
-            this.pictureBox1.BackgroundImage = global::MiviRex.Properties.Resources.Side_bar4;
-            this.pictureBox1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBox1.Image = global::MiviRex.Properties.Resources.tek_logo;
-            this.pictureBox1.Location = new System.Drawing.Point(12, 524);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(171, 33);
-            this.pictureBox1.TabIndex = 39;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.picVendorLogo.BackColor = System.Drawing.Color.Transparent;
+            this.picVendorLogo.BackgroundImage = global::MiviRex.Properties.Resources.Side_bar4;
+            this.picVendorLogo.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picVendorLogo.Image = global::MiviRex.Properties.Resources.tek_logo;
+            this.picVendorLogo.Location = new System.Drawing.Point(12, 524);
+            this.picVendorLogo.Name = "picVendorLogo";
+            this.picVendorLogo.Size = new System.Drawing.Size(171, 33);
+            this.picVendorLogo.TabIndex = 39;
+            this.picVendorLogo.TabStop = false;
+            this.picVendorLogo.Click += new System.EventHandler(this.PicVendorLogo_Click);
 
             this.picExport.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("picExport.BackgroundImage")));
             this.picExport.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
@@ -244,19 +244,19 @@ namespace MiviRex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(1040, 569);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.picVendorLogo);
             this.Controls.Add(this.picExport);
             this.Controls.Add(this.picOpenSitemap);
             this.Controls.Add(this.picGenerate);
             this.Controls.Add(this.btnStop);
             this.Controls.Add(this.lblTopDescription);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblSiteUrl);
             this.Controls.Add(this.lblSiteActDesc);
             this.Controls.Add(this.lblSelSiteAction);            
             this.Controls.Add(this.lblSideBar);
             this.Controls.Add(this.picAppLogo);            
             this.Controls.Add(this.imgSide);
-            this.Controls.Add(this.txtUrlsFoundCount);
+            this.Controls.Add(this.lblUrlsFoundCount);
             this.Controls.Add(this.txtUrl);
             this.Controls.Add(this.progressBar);
             this.Controls.Add(this.MainGV);
@@ -266,7 +266,7 @@ namespace MiviRex
             this.Text = "DalreMex Sitemapper";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.MainGV)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picVendorLogo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picExport)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picOpenSitemap)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picGenerate)).EndInit();

@@ -255,13 +255,13 @@ namespace MiviRex
 
 		private void PicExport_Click(object sender, EventArgs e)
 		{
-			using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+			using (SaveFileDialog saveFileDialog = new SaveFileDialog())
 			{
-				saveFileDialog1.Filter = "xml files (*.xml)|*.xml";
-				saveFileDialog1.FilterIndex = 2;
-				saveFileDialog1.RestoreDirectory = true;
+				saveFileDialog.Filter = "xml files (*.xml)|*.xml";
+				saveFileDialog.FilterIndex = 2;
+				saveFileDialog.RestoreDirectory = true;
 
-				if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+				if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
 					// Rebuilds the sitemap from the current list, replacing any loaded one.
 					SM = new Sitemap();
@@ -274,11 +274,11 @@ namespace MiviRex
 					}
 
 					XmlSerializer serializer = new XmlSerializer(typeof(Sitemap));
-					using (var sw = new StreamWriter(saveFileDialog1.FileName))
+					using (var sw = new StreamWriter(saveFileDialog.FileName))
 					{
 						serializer.Serialize(sw, SM);
 					}
-					MessageBox.Show("Saved to "+ saveFileDialog1.FileName);
+					MessageBox.Show("Saved to "+ saveFileDialog.FileName);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace MiviRex
 				// Binds a copy of the list, so the grid's rows do not change while the next batch
 				// adds links.
 				MainGV.DataSource = Links.ToList();
-				txtUrlsFoundCount.Text = Links.Count().ToString();
+				lblUrlsFoundCount.Text = Links.Count().ToString();
 			}
 			#endregion
 		}
@@ -395,7 +395,7 @@ namespace MiviRex
 			}
 		}
 
-		private void pictureBox1_Click(object sender, EventArgs e)
+		private void PicVendorLogo_Click(object sender, EventArgs e)
 		{
 			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://vendor-site.example") { UseShellExecute = true });
 		}

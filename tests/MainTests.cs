@@ -28,7 +28,7 @@ namespace MiviRex.Tests
 				}
 				Assert.NotNull(Find<PictureBox>(form, "picAppLogo").Image);
 				Assert.NotNull(Find<PictureBox>(form, "imgSide").Image);
-				Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
+				Assert.NotNull(Find<PictureBox>(form, "picVendorLogo").Image);
 				Assert.False(Find<PictureBox>(form, "btnStop").Visible);
 				Assert.Equal(new[] { "Url" }, Find<DataGridView>(form, "MainGV").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
 				return Task.CompletedTask;
@@ -62,7 +62,7 @@ namespace MiviRex.Tests
 
 					var expected = new[] { "", "a.html", "b.html", "b.html?q=1", "c.html", "index.html", "sub/d.html", "sub/e.html" }.Select(p => site.Root + p);
 					Assert.Equal(expected, Rows(form).OrderBy(u => u, StringComparer.Ordinal));
-					Assert.Equal("8", Find<Label>(form, "txtUrlsFoundCount").Text);
+					Assert.Equal("8", Find<Label>(form, "lblUrlsFoundCount").Text);
 					Assert.True(Find<PictureBox>(form, "picExport").Visible);
 				});
 			}
@@ -87,7 +87,7 @@ namespace MiviRex.Tests
 					Assert.InRange(urls.Count, 2, 3);
 					Assert.Equal(new[] { site.Root, site.Root + "p1", site.Root + "p2" }.Take(urls.Count), urls);
 					Assert.False(form.Links.Last().IsChecked);
-					Assert.Equal(urls.Count.ToString(), Find<Label>(form, "txtUrlsFoundCount").Text);
+					Assert.Equal(urls.Count.ToString(), Find<Label>(form, "lblUrlsFoundCount").Text);
 					Assert.True(Find<PictureBox>(form, "picExport").Visible);
 				});
 			}
