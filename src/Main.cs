@@ -19,9 +19,9 @@ namespace MiviRex
 
 			public bool IsChecked;
 
-			public Link(string Link)
+			public Link(string Url)
 			{
-				this.Url = Link;
+				this.Url = Url;
 			}
 		}
 
@@ -157,17 +157,17 @@ namespace MiviRex
 						continue;
 					}
 
-					Uri U;
+					Uri LinkUri;
 
 					try
 					{
 						if (hrefValue.StartsWith("http:") || hrefValue.StartsWith("https:"))
 						{
-							U = new Uri(hrefValue);
+							LinkUri = new Uri(hrefValue);
 						}
 						else
 						{
-							U = new Uri(BaseURI, hrefValue);
+							LinkUri = new Uri(BaseURI, hrefValue);
 						}
 					}
 					catch
@@ -176,11 +176,11 @@ namespace MiviRex
 					}
 
 					// The same-site test compares host and port, ignoring case.
-					if (U.Host.Equals(BaseURI.Host, StringComparison.OrdinalIgnoreCase) && U.Port == BaseURI.Port)
+					if (LinkUri.Host.Equals(BaseURI.Host, StringComparison.OrdinalIgnoreCase) && LinkUri.Port == BaseURI.Port)
 					{
 						// Duplicates are found by exact string match without the fragment, so a URL
 						// with a different query counts as a new entry.
-						var url = U.GetLeftPart(UriPartial.Query);
+						var url = LinkUri.GetLeftPart(UriPartial.Query);
 						if(Links.Where(x => x.Url == url).Count() == 0)
 						{
 							Links.Add(new Link(url));
