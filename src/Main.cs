@@ -48,7 +48,6 @@ namespace MiviRex
 
 			var sw = new StringWriter();
 			serializer.Serialize(sw, SM);
-			var xml = sw.ToString();
 
 			// This is set before the client is created so that every request uses TLS 1.2.
 			System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
